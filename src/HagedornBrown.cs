@@ -77,7 +77,7 @@ namespace Nodal.Function
                     double z = GasProp.zBeggs(InputHB, P, T);
 
                     //calculation of density gas
-                    double rhog = (28.97 * InputHB.SGgas * z * P / 10.73 / z / T);
+                    double rhog = (28.97 * InputHB.SGgas * P / 10.73 / z / T);
 
                     //standard pressure and temperature
                     double Pa = 14.7;
@@ -119,8 +119,8 @@ namespace Nodal.Function
                     double np = 0.15726 * actualvisl * Math.Pow(1 / actualrhol / Math.Pow(InputHB.IFT, 3.0), 0.25);
 
                     //calculation of CNL with HB function
-                    double indexcnl = Math.Log10(np + 3);
-                    // cnl is a polynomial in log10(np + 3). Its coefficients are fitted, so keep
+                    double indexcnl = Math.Log10(np) + 3;
+                    // cnl is a polynomial in log10(np) + 3. Its coefficients are fitted, so keep
                     // them together.
                     double cnl = Math.Pow(10, (-2.69851 + 0.15841 * indexcnl - 0.551 * Math.Pow(indexcnl, 2) + 0.54785 * Math.Pow(indexcnl, 3) - 0.12195 * Math.Pow(indexcnl, 4)));
 
@@ -151,7 +151,7 @@ namespace Nodal.Function
                     double Wt = Anp * (actualrhol * vL + rhog * vg) * 86400;
 
                     //calculation of the Reynolds number
-                    double fm = 0.022 * Wt * 1 / Tubing.ID / Math.Pow(actualvisl, lambdaL) / Math.Pow(visg, 1 - lambdaL);
+                    double fm = 0.022 * Wt * 1 / (Tubing.ID / 12) / Math.Pow(actualvisl, lambdaL) / Math.Pow(visg, 1 - lambdaL);
 
                     //friction factor
                     double nre = Math.Pow(-4 * Math.Log10(Tubing.roughness / 3.7065 - 5.0452 / fm * Math.Log10(Math.Pow(Tubing.roughness, 1.1098) / 2.8257 + Math.Pow(7.149 / fm, 0.8981))), -2);
