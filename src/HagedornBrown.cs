@@ -45,7 +45,7 @@ namespace Nodal.Function
             QPViewModel QP = new QPViewModel(); //this defines a new variable
             for (int i = 0; i < N; i++) //in order to calculate the data, make a loop start in 0 until N - 1
             {
-                double term2 = 0;
+                double dpdz = 0;
                 QPModel ivalueQP = new QPModel();
                 // Rates start at dq rather than 0, unlike the Vogel curve, which starts at 0. This
                 // is what OperatingCondition's index offset of one relies on.
@@ -54,7 +54,7 @@ namespace Nodal.Function
                 // curve inserts there.
                 if (ivalueQP.Q - dq < qmin && ivalueQP.Q > qmin) { ivalueQP.Q = qmin; } //handle imprecision in the value of qmin
 
-                // P is reset to wellhead pressure for every rate. term2 is reset above it, so the
+                // P is reset to wellhead pressure for every rate. dpdz is reset above it, so the
                 // first node adds no gradient.
                 double P = InputHB.Pwh; //this is the pressure of the first point. this will generate a profile
                 for (int j = 0; j < 100; j++)//this for loop will generate a pressure profile along the depth
@@ -65,7 +65,7 @@ namespace Nodal.Function
 
 
                     //1. add the gradient of the previous segment
-                    P = P + term2 * InputHB.depth / (100 - 1); //positive is downward!
+                    P = P + dpdz * InputHB.depth / (100 - 1); //positive is downward!
                     // Overwritten at each node, so after the last node it holds the pressure at
                     // total depth.
                     ivalueQP.P = P;
@@ -98,18 +98,18 @@ namespace Nodal.Function
                     double oilsg = 141.5 / (131.5 + InputHB.API);
 
                     //water rate
-                    double Qo = ivalueQP.Q * InputHB.WC / 100;
+                    double Qw = ivalueQP.Q * InputHB.WC / 100;
 
                     //calculation of liquid density and viscosity
-                    double actualrhol = 62.4 / ivalueQP.Q * (oilsg * (ivalueQP.Q - Qo) + InputHB.SGwtr * Qo);
+                    double actualrhol = 62.4 / ivalueQP.Q * (oilsg * (ivalueQP.Q - Qw) + InputHB.SGwtr * Qw);
                     // Rate-weighted liquid properties. Division by Q means a zero rate would give
                     // NaN, which the rate grid never produces.
-                    double actualvisl = (InputHB.viso * (ivalueQP.Q - Qo) + InputHB.visw * Qo) / ivalueQP.Q;
+                    double actualvisl = (InputHB.viso * (ivalueQP.Q - Qw) + InputHB.visw * Qw) / ivalueQP.Q;
 
                     //calculation of nlv and nvg
                     double nlv = 1.938 * vL * Math.Pow(actualrhol / InputHB.IFT, 0.25);
                     // Both velocity numbers use liquid density. nvg goes into a negative power
-                    // below, so a zero GLR makes num5 infinite.
+                    // below, so a zero GLR makes paraholdup infinite.
                     double nvg = 1.938 * vg * Math.Pow(actualrhol / InputHB.IFT, 0.25);
 
                     //Nd number
@@ -125,7 +125,7 @@ namespace Nodal.Function
                     double cnl = Math.Pow(10, (-2.69851 + 0.15841 * indexcnl - 0.551 * Math.Pow(indexcnl, 2) + 0.54785 * Math.Pow(indexcnl, 3) - 0.12195 * Math.Pow(indexcnl, 4)));
 
                     //parameter for the HB holdup function
-                    double num5 = nlv * Math.Pow(P, 0.1) * cnl / Math.Pow(nvg, 0.575) / Math.Pow(Pa, 0.1) / nd;
+                    double paraholdup = nlv * Math.Pow(P, 0.1) * cnl / Math.Pow(nvg, 0.575) / Math.Pow(Pa, 0.1) / nd;
 
                     //Liquid holdup
                     double lambdaL;
@@ -134,33 +134,33 @@ namespace Nodal.Function
                     double parapsi = nvg * Math.Pow(np, 0.38) / Math.Pow(nd, 2.14);
 
                     //HB function psi calc
-                    double num4 = 0.91163 - 4.82176 * parapsi + 1232.25 * Math.Pow(parapsi, 2) - 22253.6 * Math.Pow(parapsi, 3) + 116174.3 * Math.Pow(parapsi, 4);
+                    double psi = 0.91163 - 4.82176 * parapsi + 1232.25 * Math.Pow(parapsi, 2) - 22253.6 * Math.Pow(parapsi, 3) + 116174.3 * Math.Pow(parapsi, 4);
 
                     //HB function holdup
-                    double indexholdup = Math.Log10(num5) + 6;
-                    // Holdup polynomial in log10(num5) + 6. It is not clamped, so lambdaL can fall
-                    // outside 0 to 1 for inputs far from the fit.
-                    double num5A = -0.10307 + 0.61777 * indexholdup - 0.63295 * Math.Pow(indexholdup, 2) + 0.29598 * Math.Pow(indexholdup, 3) - 0.0401 * Math.Pow(indexholdup, 4);
+                    double indexholdup = Math.Log10(paraholdup) + 6;
+                    // Holdup polynomial in log10(paraholdup) + 6. It is not clamped, so lambdaL can
+                    // fall outside 0 to 1 for inputs far from the fit.
+                    double lambdaLbypsi = -0.10307 + 0.61777 * indexholdup - 0.63295 * Math.Pow(indexholdup, 2) + 0.29598 * Math.Pow(indexholdup, 3) - 0.0401 * Math.Pow(indexholdup, 4);
 
                     // psi is applied only when parapsi exceeds 0.01. Below that the correction
                     // factor is treated as 1.
-                    if (parapsi <= 0.01) { lambdaL = num5A; }
-                    else { lambdaL = num4 * num5A; }
+                    if (parapsi <= 0.01) { lambdaL = lambdaLbypsi; }
+                    else { lambdaL = psi * lambdaLbypsi; }
 
                     //calculation of the mass flow rate
                     double Wt = Anp * (actualrhol * vL + rhog * vg) * 86400;
 
                     //calculation of the Reynolds number
-                    double fm = 0.022 * Wt * 1 / (Tubing.ID / 12) / Math.Pow(actualvisl, lambdaL) / Math.Pow(visg, 1 - lambdaL);
+                    double nre = 0.022 * Wt / (Tubing.ID / 12) / Math.Pow(actualvisl, lambdaL) / Math.Pow(visg, 1 - lambdaL);
 
                     //friction factor
-                    double nre = Math.Pow(-4 * Math.Log10(Tubing.roughness / 3.7065 - 5.0452 / fm * Math.Log10(Math.Pow(Tubing.roughness, 1.1098) / 2.8257 + Math.Pow(7.149 / fm, 0.8981))), -2);
+                    double f = Math.Pow(-4 * Math.Log10(Tubing.roughness / 3.7065 - 5.0452 / nre * Math.Log10(Math.Pow(Tubing.roughness, 1.1098) / 2.8257 + Math.Pow(7.149 / nre, 0.8981))), -2);
 
                     //slippage density
-                    double mixvel = lambdaL * actualrhol + (1 - lambdaL) * rhog;
+                    double rhos = lambdaL * actualrhol + (1 - lambdaL) * rhog;
 
                     //calculation of pressure gradient
-                    term2 = (mixvel + nre * Math.Pow(Wt, 2) / 7.413E+10 / Math.Pow(Tubing.ID / 12, 5) / mixvel) / 144.0;
+                    dpdz = (rhos + f * Math.Pow(Wt, 2) / 7.413E+10 / Math.Pow(Tubing.ID / 12, 5) / rhos) / 144.0;
                 }
                 QP.QPData.Add(ivalueQP);
             }
