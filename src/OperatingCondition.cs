@@ -14,9 +14,9 @@ namespace Nodal.Function
         public static QPModel Calculation(QPViewModel IPRTable, QPViewModel TPRTable)
         {
 
-            double term3 = 0.0, term5 = 0.0;
-            bool lock1 = false;
-            double ddel = 0;
+            double dPstart = 0.0, dPend = 0.0;
+            bool crossed = false;
+            double dq = 0;
             int i2 = 0;
             QPModel OC = new QPModel();
 
@@ -25,27 +25,26 @@ namespace Nodal.Function
             {
                 // The TPR table is one index behind the IPR table, because the IPR starts at Q = 0
                 // and the TPR starts at dq. So these compare pressures at equal rates.
-                term3 = IPRTable.QPData[i0 - 1].P - TPRTable.QPData[i0 - 2].P;
-                term5 = IPRTable.QPData[i0].P - TPRTable.QPData[i0 - 1].P;
+                dPstart = IPRTable.QPData[i0 - 1].P - TPRTable.QPData[i0 - 2].P;
+                dPend = IPRTable.QPData[i0].P - TPRTable.QPData[i0 - 1].P;
                 // A sign change or a zero in the difference between the two curves brackets the
                 // crossing between the two rates.
-                if (term3 * term5 <= 0)
+                if (dPstart * dPend <= 0)
                 {
-                    lock1 = true;
+                    crossed = true;
                     i2 = i0;
                     break;
                 }
             }
-            if (lock1)
+            if (crossed)
             {
-                ddel = IPRTable.QPData[i2].Q - IPRTable.QPData[i2 - 1].Q;
-                double TPRin = TPRTable.QPData[i2 - 1].P - TPRTable.QPData[i2 - 2].P;
-                double IPRin = (IPRTable.QPData[i2].P - IPRTable.QPData[i2 - 1].P) / ddel;
-                double TPRout = TPRin / ddel;
+                dq = IPRTable.QPData[i2].Q - IPRTable.QPData[i2 - 1].Q;
+                double TPRslope = (TPRTable.QPData[i2 - 1].P - TPRTable.QPData[i2 - 2].P) / dq;
+                double IPRslope = (IPRTable.QPData[i2].P - IPRTable.QPData[i2 - 1].P) / dq;
                 // Intersects the two straight segments over the bracket. Both are assumed to have
-                // the same step, ddel.
-                OC.Q = (TPRout * TPRTable.QPData[i2 - 2].Q - IPRin * IPRTable.QPData[i2 - 1].Q + term3) / (TPRout - IPRin);
-                OC.P = TPRout * (OC.Q - TPRTable.QPData[i2 - 1].Q) + TPRTable.QPData[i2 - 1].P;
+                // the same step, dq.
+                OC.Q = (TPRslope * TPRTable.QPData[i2 - 2].Q - IPRslope * IPRTable.QPData[i2 - 1].Q + dPstart) / (TPRslope - IPRslope);
+                OC.P = TPRslope * (OC.Q - TPRTable.QPData[i2 - 1].Q) + TPRTable.QPData[i2 - 1].P;
 
             }
             else
