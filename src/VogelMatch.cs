@@ -112,8 +112,7 @@ namespace Nodal.Function
         public static double RSS_Calc(InputModel Input, QPViewModel QP_data, double v)
         {
             double RSS = 0;
-            QPViewModel Flow_calc = new QPViewModel();
-            Flow_calc = Calculation(Input, QP_data, v);
+            QPViewModel Flow_calc = Calculation(Input, QP_data, v);
 
             for (int i = 0; i < QP_data.QPData.Count; i++)
             {
